@@ -1,0 +1,8 @@
+namespace Undying.Enums {
+    /// <summary>
+    /// フェスティバルDLCの種類。
+    /// </summary>
+    public enum FestivalDlc {
+        Halloween,
+    }
+}
