@@ -1,11 +1,11 @@
 // Plays the engine's part for one scene.
 using System;
-using System.Reflection;
 
 using UnityEngine;
 using Undying;
 using Undying.Enums;
 using Undying.Service;
+using static SceneLoader;
 
 // The player's saved data from an earlier play.
 foreach (var arg in args) {
@@ -46,16 +46,3 @@ Console.WriteLine($"NormalObject={normalObject.activeSelf}");
 Console.WriteLine($"StairsObject={stairsObject.activeSelf}");
 Console.WriteLine($"SecondManagerDestroyed={secondManager.gameObject.destroyed}");
 Console.WriteLine($"HalloweenEnabledAfterChange={DLCService.CheckFesDlcEnable(FestivalDlc.Halloween)}");
-
-// Serialized fields are set as the scene loader does.
-static T Load<T>(params (string name, object value)[] fields) where T : MonoBehaviour, new() {
-    var script = new T();
-    foreach (var (name, value) in fields) {
-        typeof(T).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(script, value);
-    }
-    return script;
-}
-
-static void Call(MonoBehaviour script, string method) {
-    script.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(script, null);
-}

@@ -1,11 +1,10 @@
-using System.Reflection;
-
 using Platform;
 using UnityEngine;
 using Undying;
 using Undying.Enums;
 using Undying.Service;
 using Xunit;
+using static SceneLoader;
 
 // The scripts share static state, so every test lives here and starts clean.
 public class Tests {
@@ -16,18 +15,6 @@ public class Tests {
         PlayerPrefs.DeleteAll();
         PlatformStore.SetInstalled(FestivalDlc.Halloween, false);
         DLCManager.Instance = null;
-    }
-
-    static T Load<T>(params (string name, object value)[] fields) where T : MonoBehaviour, new() {
-        var script = new T();
-        foreach (var (name, value) in fields) {
-            typeof(T).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(script, value);
-        }
-        return script;
-    }
-
-    static void Call(MonoBehaviour script, string method) {
-        script.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(script, null);
     }
 
     static DLCManager Wake() {
