@@ -19,8 +19,8 @@ namespace Undying {
         /// more shows them; a failed lookup shows nothing.
         /// </summary>
         void Start() {
-            var (success, stairs) = Undying.Service.AchievementService.GetRecordInt(recordDataId);
-            if(success && stairs >= greaterOrEqual)  {
+            var (success, record) = Undying.Service.AchievementService.GetRecordInt(recordDataId);
+            if(success && record >= greaterOrEqual)  {
                 foreach (var obj in EnableObjects) {
                     obj.SetActive(true);
                 }
