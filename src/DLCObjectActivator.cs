@@ -23,10 +23,10 @@ namespace Undying {
             if(targetDlc == FestivalDlc.Halloween) {
                 if (Undying.Service.DLCService.CheckFesDlcEnable(targetDlc)) {
                     foreach (var obj in EnableObjects) {
-                        obj.gameObject.SetActive(true);
+                        obj.SetActive(true);
                     }
                     foreach (var obj in DisableObjects) {
-                        obj.gameObject.SetActive(false);
+                        obj.SetActive(false);
                     }
                 }
             }
